@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using QUADANIX.iLEANTools.License;
 using QUADANIX.ToolExtensions.ExtensionMethods;
-using QUADANIX.ToolExtensions.PropertiesCollectionEditor;
 using QUADANIX.ToolExtensions.TagCollection;
 
 namespace QUADANIX.iLEANTools.Calculators

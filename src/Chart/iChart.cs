@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms.DataVisualization.Charting;
 using QUADANIX.iLEANTools.License;
 using QUADANIX.ToolExtensions.ExtensionMethods;
-using QUADANIX.iLEANTools.Properties;
 
 namespace QUADANIX.iLEANTools.Chart
 {

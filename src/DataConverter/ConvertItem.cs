@@ -1,4 +1,3 @@
-using QUADANIX.iLEANTools.Connect;
 
 namespace QUADANIX.iLEANTools.DataConverter
 {

@@ -6,7 +6,7 @@ namespace QUADANIX.iLEANTools.DataConverter
 
     public class DataConverterCalculation : CalculationBase
     {
-        public DataConverterItem Item { get; set; }
+        public ConvertItem Item { get; set; }
 
         public DataConverterCalculation(uint samplingTime)
             : base(samplingTime)

@@ -7,7 +7,7 @@ namespace QUADANIX.iLEANTools.DataConverter
 
     public static class DataConverterItemFactory
     {
-        public static IEnumerable<DataConverterItem> Get(iDriver driver, string collecion)
+        public static IEnumerable<ConvertItem> Get(iDriver driver, string collecion)
         {
             if (string.IsNullOrWhiteSpace(collecion))
                 yield break;
@@ -45,7 +45,7 @@ namespace QUADANIX.iLEANTools.DataConverter
                 }
 
                 // Trigger and target values are stored untrimmed. The comparison trims them later.
-                yield return new DataConverterItem
+                yield return new ConvertItem
                 {
                     TriggerTag = triggerTag,
                     TargetTag = targetTag,

@@ -1,5 +1,4 @@
 using System;
-using QUADANIX.iLEANTools.Connect;
 
 namespace QUADANIX.iLEANTools.Quality
 {

@@ -2,7 +2,6 @@ namespace QUADANIX.iLEANTools.Quality
 {
     using QUADANIX.iLEANTools.Common;
     using QUADANIX.iLEANTools.Quality;
-    using QUADANIX.ToolExtensions.DriverCollection;
     using QUADANIX.ToolExtensions.ExtensionMethods;
     using QUADANIX.ToolExtensions.TagCollection;
     using System;

@@ -2,7 +2,6 @@ namespace QUADANIX.iLEANTools.TEEP
 {
     using QUADANIX.iLEANTools.Common;
     using QUADANIX.iLEANTools.TEEP;
-    using QUADANIX.ToolExtensions.DriverCollection;
     using QUADANIX.ToolExtensions.ExtensionMethods;
     using QUADANIX.ToolExtensions.TagCollection;
     using System;

@@ -2,7 +2,6 @@ namespace QUADANIX.iLEANTools.Utilization
 {
     using QUADANIX.iLEANTools.Common;
     using QUADANIX.iLEANTools.Utilization;
-    using QUADANIX.ToolExtensions.DriverCollection;
     using QUADANIX.ToolExtensions.ExtensionMethods;
     using QUADANIX.ToolExtensions.TagCollection;
     using System;
