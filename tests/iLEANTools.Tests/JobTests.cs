@@ -1,0 +1,329 @@
+using System;
+using System.Linq;
+using System.Threading;
+using QUADANIX.iLEANTools.Calculators;
+using QUADANIX.iLEANTools.Chart;
+using QUADANIX.iLEANTools.CircularProgress;
+using QUADANIX.iLEANTools.DataConverter;
+using QUADANIX.iLEANTools.License;
+using QUADANIX.iLEANTools.Timer;
+using Xunit;
+
+namespace QUADANIX.iLEANTools.Tests
+{
+    /// <summary>
+    /// One test a job of JOBS.md, each through its classes joined as a host's form joins them.
+    /// </summary>
+    public class JobTests
+    {
+        [Fact]
+        public void Job01_Availability()
+        {
+            using (var plant = new Plant("Op=420", "Planned=480", "Old=0", "Calc=0", "Item=0"))
+            {
+                new Availability.iAvailability { Driver = plant.Driver, OperatingTime = "Op", PlannedProductionTime = "Planned", Availability = "Old" };
+                plant.Start();
+                var calculation = new Availability.AvailabilityCalculation(2000, v => v.ToString()) { OperatingTime = plant["Op"], PlannedProductionTime = plant["Planned"] };
+                calculation.SetActionInput(new[] { plant["Op"], plant["Planned"] });
+                calculation.SetActionResult(plant["Calc"]);
+                new Availability.AvailabilityItem { OperatingTimeTag = plant["Op"], PlannedProductionTimeTag = plant["Planned"], AvailabilityTag = plant["Item"] }.Init(v => v.ToString());
+
+                plant.Write("Op", "240");
+                plant.Cycle();
+
+                Assert.Equal(new[] { "0.5", "0.5", "0.5" }, new[] { plant["Old"].Value, plant["Calc"].Value, plant["Item"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job02_PerformanceFromRunRate()
+        {
+            using (var plant = new Plant("Pieces=450", "Time=60", "Rate=10", "Scaled=0", "Old=0", "Item=0"))
+            {
+                new Performance.iPerformance { Driver = plant.Driver, TotalPieces = "Pieces", OperatingTime = "Time", IdealRunRate = "Rate", Performance = "Scaled", Scale = 100, DecimalPlaces = 1 };
+                new LeanTools.Performance.iPerformance { Driver = plant.Driver, TotalPieces = "Pieces", OperatingTime = "Time", IdealRunRate = "Rate", Performance = "Old" };
+                plant.Start();
+                new Performance.PerformanceItem { TotalPiecesTag = plant["Pieces"], OperatingTimeTag = plant["Time"], IdealRunRateTag = plant["Rate"], PerformanceTag = plant["Item"] }.Init(v => v.ToString());
+
+                plant.Write("Rate", "15");
+                plant.Cycle();
+
+                Assert.Equal(new[] { "50.0", "0.5", "0.5" }, new[] { plant["Scaled"].Value, plant["Old"].Value, plant["Item"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job03_PerformanceFromQuantities()
+        {
+            using (var plant = new Plant("Actual=90", "Planned=120", "Scaled=0", "Item=0"))
+            {
+                new Performance.iPerformance2 { Driver = plant.Driver, ActualQuantity = "Actual", PlannedQuantity = "Planned", Performance = "Scaled", Scale = 100, DecimalPlaces = 1 };
+                plant.Start();
+                new Performance.Performance2Item { ActualQuantityTag = plant["Actual"], PlannedQuantityTag = plant["Planned"], PerformanceTag = plant["Item"] }.Init(v => v.ToString());
+
+                plant.Write("Actual", "60");
+                plant.Cycle();
+
+                Assert.Equal(new[] { "50.0", "0.5" }, new[] { plant["Scaled"].Value, plant["Item"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job04_Quality()
+        {
+            using (var plant = new Plant("Good=95", "Total=100", "Scaled=0", "Old=0", "Item=0"))
+            {
+                new Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Scaled", Scale = 100, DecimalPlaces = 1 };
+                new LeanTools.Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Old" };
+                plant.Start();
+                new Quality.QualityItem { GoodPiecesTag = plant["Good"], TotalPiecesTag = plant["Total"], QualityTag = plant["Item"] }.Init(v => v.ToString());
+
+                plant.Write("Good", "50");
+                plant.Cycle();
+
+                Assert.Equal(new[] { "50.0", "0.5", "0.5" }, new[] { plant["Scaled"].Value, plant["Old"].Value, plant["Item"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job05_OEE()
+        {
+            using (var plant = new Plant("A=0.5", "P=0.5", "Q=1", "Old=0", "Calc=0", "Item=0"))
+            {
+                new OEE.iOEE { Driver = plant.Driver, Availability = "A", Performance = "P", Quality = "Q", OEE = "Old" };
+                plant.Start();
+                var calculation = new OEE.OEECalculation(2000, v => v.ToString()) { Availability = plant["A"], Performance = plant["P"], Quality = plant["Q"] };
+                calculation.SetActionInput(new[] { plant["A"], plant["P"], plant["Q"] });
+                calculation.SetActionResult(plant["Calc"]);
+                new OEE.OEEItem { AvailabilityTag = plant["A"], PerformanceTag = plant["P"], QualityTag = plant["Q"], OEETag = plant["Item"] }.Init(v => v.ToString());
+
+                plant.Write("Q", "0.5");
+                plant.Cycle();
+
+                Assert.Equal(new[] { "0.125", "0.125", "0.125" }, new[] { plant["Old"].Value, plant["Calc"].Value, plant["Item"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job06_Utilization()
+        {
+            using (var plant = new Plant("Hours=24", "Days=365", "Scaled=0", "Old=0", "Item=0"))
+            {
+                new Utilization.iUtilization { Driver = plant.Driver, OperatingHoursPerDay = "Hours", OperatingDaysPerYear = "Days", Utilization = "Scaled", Scale = 100, DecimalPlaces = 1 };
+                new LeanTools.Utilization.iUtilization { Driver = plant.Driver, OperatingHoursPerDay = "Hours", OperatingDaysPerYear = "Days", Utilization = "Old" };
+                plant.Start();
+                new Utilization.UtilizationItem { OperatingHoursPerDayTag = plant["Hours"], OperatingDaysPerYearTag = plant["Days"], UtilizationTag = plant["Item"] }.Init(v => v.ToString());
+
+                plant.Write("Hours", "12");
+                plant.Cycle();
+
+                Assert.Equal(new[] { "50.0", "0.5", "0.5" }, new[] { plant["Scaled"].Value, plant["Old"].Value, plant["Item"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job07_TEEP()
+        {
+            using (var plant = new Plant("OEE=0.8", "Util=0.5", "Scaled=0", "Old=0", "Item=0"))
+            {
+                new TEEP.iTEEP { Driver = plant.Driver, OEE = "OEE", Utilization = "Util", TEEP = "Scaled", Scale = 100, DecimalPlaces = 1 };
+                new LeanTools.TEEP.iTEEP { Driver = plant.Driver, OEE = "OEE", Utilization = "Util", TEEP = "Old" };
+                plant.Start();
+                new TEEP.TEEPItem { OEETag = plant["OEE"], UtilizationTag = plant["Util"], TEEPTag = plant["Item"] }.Init(v => v.ToString());
+
+                plant.Write("OEE", "0.25");
+                plant.Cycle();
+
+                Assert.Equal(new[] { "12.5", "0.125", "0.125" }, new[] { plant["Scaled"].Value, plant["Old"].Value, plant["Item"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job08_WeightedSumWithItsCollectionEditor()
+        {
+            using (var plant = new Plant("A=2", "B=5", "Sum=0", "Calc=0"))
+            {
+                var adder = new iAdder { Driver = plant.Driver, Result = "Sum", DecimalPlaces = 1 };
+                adder.Collection = DesignerHost.Edit(new AdderSettingsEditor(), adder.Collection, form =>
+                {
+                    form.Type("cbxTagName", "A");
+                    form.Type("txtScale", "3");
+                    form.Press("btnAddUpdate");
+                    form.Type("cbxTagName", "B");
+                    form.Type("txtScale", "-1");
+                    form.Press("btnAddUpdate");
+                    form.Press("btnOK");
+                });
+                plant.Start();
+                var items = CalculationItemFactory.Get(plant.Driver, adder.Collection).ToList();
+                var calculation = new AdderCalculation(2000, v => v.ToString()) { CalculationItems = items };
+                calculation.SetActionInput(items.Select(item => item.Data));
+                calculation.SetActionResult(plant["Calc"]);
+                Assert.Equal("0", plant["Sum"].Value);
+
+                plant.Cycle();
+
+                Assert.Equal(new[] { "1.0", "1" }, new[] { plant["Sum"].Value, plant["Calc"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job09_ProductWithItsCollectionEditor()
+        {
+            using (var plant = new Plant("A=3", "B=4", "Product=0", "Calc=0"))
+            {
+                var multiplier = new iMultiplier { Driver = plant.Driver, Result = "Product", Scale = 2 };
+                multiplier.Collection = DesignerHost.Edit(new MultiplierSettingsEditor(), "|A&2", form =>
+                {
+                    form.Type("cbxTagName", "B");
+                    form.Type("txtScale", "-1");
+                    form.Press("btnAddUpdate");
+                    form.Press("btnOK");
+                });
+                plant.Start();
+                var items = CalculationItemFactory.Get(plant.Driver, multiplier.Collection).ToList();
+                var calculation = new MultiplierCalculation(2000, v => v.ToString()) { CalculationItems = items };
+                calculation.SetActionInput(items.Select(item => item.Data));
+                calculation.SetActionResult(plant["Calc"]);
+                plant.Cycle();
+
+                Assert.Equal(new[] { "4.5", "2.25" }, new[] { plant["Product"].Value, plant["Calc"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job10_Rounding()
+        {
+            using (var plant = new Plant("X=3.14159", "Old=0", "Calc=0"))
+            {
+                new iRounders { Driver = plant.Driver, Input = "X", Output = "Old", DecimalPalaces = 2 };
+                plant.Start();
+                var calculation = new RounderCalculation(2000, v => v.ToString("N3")) { Input = plant["X"] };
+                calculation.SetActionInput(new[] { plant["X"] });
+                calculation.SetActionResult(plant["Calc"]);
+
+                plant.Write("X", "2.71828");
+                plant.Cycle();
+
+                Assert.Equal(new[] { "2.72", "2.718" }, new[] { plant["Old"].Value, plant["Calc"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job11_TimeConversion()
+        {
+            using (var plant = new Plant("Minutes=90", "Hours=0"))
+            {
+                new iTimeConverter { Driver = plant.Driver, FromTag = "Minutes", FromType = TimeType.Minute, ToTag = "Hours", ToType = TimeType.Hour, DecimalPalaces = 2 };
+                plant.Start();
+                Assert.Equal("1.5", plant["Hours"].Value);
+
+                plant.Write("Minutes", "45");
+
+                Assert.Equal("0.75", plant["Hours"].Value);
+            }
+        }
+
+        [Fact]
+        public void Job12_TimerCountsWhileTriggered()
+        {
+            using (var plant = new Plant("Run=1", "Seconds=10"))
+            {
+                var timer = new iTimer { Driver = plant.Driver, TimeRate = 1 };
+                timer.Collection = DesignerHost.Edit(new TimerSettingsEditor(), "", form =>
+                {
+                    form.Type("cbxTriggerName", "Run");
+                    form.Type("txtTriggerValue", "1");
+                    form.Type("cbxTimeSpanName", "Seconds");
+                    form.Type("cbxTimeSpanType", "Second");
+                    form.Press("btnAddUpdate");
+                    form.Press("btnOK");
+                });
+                plant.Start();
+
+                var deadline = DateTime.Now.AddSeconds(10);
+                while (plant["Seconds"].Value == "10" && DateTime.Now < deadline)
+                    Thread.Sleep(50);
+
+                Assert.Equal("|Run&1&Seconds&Second", timer.Collection);
+                Assert.Equal("11", plant["Seconds"].Value);
+                timer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Job13_ChartPointsWithItsCollectionEditor()
+        {
+            var chart = new iChart();
+            var editor = TypeDescriptorEditor<BarChartSettingsEditor>(chart, nameof(iChart.Collection));
+
+            chart.Collection = DesignerHost.Edit(editor, chart.Collection, form =>
+            {
+                form.Type("cbxSelectedName", "T1");
+                form.Type("txtSelectedAlias", "Temp");
+                form.Type("cbxFillColor", "Red");
+                form.Type("cbxLineColor", "Black");
+                form.Type("cbxLineWidth", "2");
+                form.Press("btnAddUpdate");
+                form.Press("btnOK");
+            });
+
+            Assert.Equal("|T1&Temp&Red&Black&2", chart.Collection);
+        }
+
+        [Fact]
+        public void Job14_GaugeFollowsItsTag()
+        {
+            using (var plant = new Plant("OEE=0.25"))
+            using (var gauge = new iCircularProgress { Driver = plant.Driver, TagName = "OEE", Maximum = 1 })
+            {
+                plant.Start();
+                Assert.Equal(0.25, gauge.Value);
+
+                plant.Write("OEE", "0.75");
+
+                Assert.Equal(0.75, gauge.Value);
+            }
+        }
+
+        [Fact]
+        public void Job15_DataConverterWritesTargetOnTrigger()
+        {
+            using (var plant = new Plant("Trigger=0", "Item=", "Calc="))
+            {
+                plant.Start();
+                var item = DataConverterItemFactory.Get(plant.Driver, "|Trigger&1&Item&Running").Single();
+                item.Init();
+                var calculation = new DataConverterCalculation(2000)
+                {
+                    Item = DataConverterItemFactory.Get(plant.Driver, "|Trigger&1&Calc&Started").Single(),
+                };
+                calculation.SetActionResult(calculation.Item.TargetTag);
+
+                plant.Write("Trigger", "1");
+                plant.Cycle();
+
+                Assert.Equal(new[] { "Running", "Started" }, new[] { plant["Item"].Value, plant["Calc"].Value });
+            }
+        }
+
+        [Fact]
+        public void Job16_LicenceCheckStartedByAnOldComponent()
+        {
+            using (var plant = new Plant("X=1.25", "Y=0"))
+            using (var settings = new LicenceSettings(serialKey: null, host: null, port: 0))
+            {
+                new iRounders { Driver = plant.Driver, Input = "X", Output = "Y", DecimalPalaces = 1 };
+                var told = settings.CaptureToldLines(() => plant.Start());
+
+                Assert.Equal(new[] { "iLEANTools: no valid licence (NOTFOUND)." }, told);
+                Assert.Equal("1.2", plant["Y"].Value);
+            }
+        }
+
+        private static T TypeDescriptorEditor<T>(object component, string property)
+        {
+            return (T)System.ComponentModel.TypeDescriptor.GetProperties(component)[property].GetEditor(typeof(System.Drawing.Design.UITypeEditor));
+        }
+    }
+}
