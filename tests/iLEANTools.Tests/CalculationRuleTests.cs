@@ -42,23 +42,23 @@ namespace QUADANIX.iLEANTools.Tests
             new object[] { "Availability", "Op=-420", "kept", "0", "0" },
             new object[] { "Performance", "Time=0", "kept", "kept", "kept" },
             new object[] { "Performance", "Rate=0", "kept", "kept", "kept" },
-            new object[] { "Performance", "Pieces=-1", "kept", "0", "0" },
+            new object[] { "Performance", "Pieces=-1", "kept", "0.0", "0" },
             new object[] { "Performance2", "Planned=0", "-", "kept", "kept" },
-            new object[] { "Performance2", "Actual=-1", "-", "0", "0" },
+            new object[] { "Performance2", "Actual=-1", "-", "0.0", "0" },
             new object[] { "Quality", "Total=0", "kept", "kept", "kept" },
-            new object[] { "Quality", "Good=-1", "kept", "0", "0" },
+            new object[] { "Quality", "Good=-1", "kept", "0.0", "0" },
             new object[] { "OEE", "P=x", "kept", "kept", "kept" },
             new object[] { "OEE", "A=-1", "kept", "0", "0" },
             new object[] { "Utilization", "Days=x", "kept", "kept", "kept" },
-            new object[] { "Utilization", "Hours=-1", "kept", "0", "0" },
-            new object[] { "TEEP", "OEE=-1", "kept", "0", "0" },
+            new object[] { "Utilization", "Hours=-1", "kept", "0.0", "0" },
+            new object[] { "TEEP", "OEE=-1", "kept", "0.0", "0" },
         };
 
         [Theory]
         [MemberData(nameof(BadInputs))]
         public void BadInputKeepsTheLastResultAndANegativeOneIsWrittenAsZeroByTheCalculations(string family, string writes, string old, string calculation, string item)
         {
-            using (var plant = Family(family))
+            using (var plant = Plant.Family(family))
             {
                 plant.Cycle();
                 var outputs = new[] { "Old", "Calc", "Item" };
@@ -71,71 +71,6 @@ namespace QUADANIX.iLEANTools.Tests
                 var expected = new[] { old, calculation, item };
                 for (int i = 0; i < outputs.Length; i++)
                     Assert.Equal(expected[i] == "kept" || expected[i] == "-" ? last[i] : expected[i], plant[outputs[i]].Value);
-            }
-        }
-
-        /// <summary>
-        /// A family's old component, calculation (through its scaled component where there is one)
-        /// and item, writing Old, Calc and Item.
-        /// </summary>
-        private static Plant Family(string family)
-        {
-            Func<double, string> output = v => v.ToString();
-            Plant plant;
-            switch (family)
-            {
-                case "Availability":
-                    plant = new Plant("Op=420", "Planned=480", "Old=", "Calc=", "Item=");
-                    new Availability.iAvailability { Driver = plant.Driver, OperatingTime = "Op", PlannedProductionTime = "Planned", Availability = "Old" };
-                    plant.Start();
-                    var availability = new Availability.AvailabilityCalculation(2000, output) { OperatingTime = plant["Op"], PlannedProductionTime = plant["Planned"] };
-                    availability.SetActionInput(new[] { plant["Op"], plant["Planned"] });
-                    availability.SetActionResult(plant["Calc"]);
-                    new Availability.AvailabilityItem { OperatingTimeTag = plant["Op"], PlannedProductionTimeTag = plant["Planned"], AvailabilityTag = plant["Item"] }.Init(output);
-                    return plant;
-                case "Performance":
-                    plant = new Plant("Pieces=450", "Time=60", "Rate=10", "Old=", "Calc=", "Item=");
-                    new LeanTools.Performance.iPerformance { Driver = plant.Driver, TotalPieces = "Pieces", OperatingTime = "Time", IdealRunRate = "Rate", Performance = "Old" };
-                    new Performance.iPerformance { Driver = plant.Driver, TotalPieces = "Pieces", OperatingTime = "Time", IdealRunRate = "Rate", Performance = "Calc" };
-                    plant.Start();
-                    new Performance.PerformanceItem { TotalPiecesTag = plant["Pieces"], OperatingTimeTag = plant["Time"], IdealRunRateTag = plant["Rate"], PerformanceTag = plant["Item"] }.Init(output);
-                    return plant;
-                case "Performance2":
-                    plant = new Plant("Actual=90", "Planned=120", "Old=", "Calc=", "Item=");
-                    new Performance.iPerformance2 { Driver = plant.Driver, ActualQuantity = "Actual", PlannedQuantity = "Planned", Performance = "Calc" };
-                    plant.Start();
-                    new Performance.Performance2Item { ActualQuantityTag = plant["Actual"], PlannedQuantityTag = plant["Planned"], PerformanceTag = plant["Item"] }.Init(output);
-                    return plant;
-                case "Quality":
-                    plant = new Plant("Good=95", "Total=100", "Old=0", "Calc=0", "Item=0");
-                    new LeanTools.Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Old" };
-                    new Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Calc" };
-                    plant.Start();
-                    new Quality.QualityItem { GoodPiecesTag = plant["Good"], TotalPiecesTag = plant["Total"], QualityTag = plant["Item"] }.Init(output);
-                    return plant;
-                case "OEE":
-                    plant = new Plant("A=0.9", "P=0.8", "Q=0.5", "Old=", "Calc=", "Item=");
-                    new OEE.iOEE { Driver = plant.Driver, Availability = "A", Performance = "P", Quality = "Q", OEE = "Old" };
-                    plant.Start();
-                    var oee = new OEE.OEECalculation(2000, output) { Availability = plant["A"], Performance = plant["P"], Quality = plant["Q"] };
-                    oee.SetActionInput(new[] { plant["A"], plant["P"], plant["Q"] });
-                    oee.SetActionResult(plant["Calc"]);
-                    new OEE.OEEItem { AvailabilityTag = plant["A"], PerformanceTag = plant["P"], QualityTag = plant["Q"], OEETag = plant["Item"] }.Init(output);
-                    return plant;
-                case "Utilization":
-                    plant = new Plant("Hours=16", "Days=250", "Old=", "Calc=", "Item=");
-                    new LeanTools.Utilization.iUtilization { Driver = plant.Driver, OperatingHoursPerDay = "Hours", OperatingDaysPerYear = "Days", Utilization = "Old" };
-                    new Utilization.iUtilization { Driver = plant.Driver, OperatingHoursPerDay = "Hours", OperatingDaysPerYear = "Days", Utilization = "Calc" };
-                    plant.Start();
-                    new Utilization.UtilizationItem { OperatingHoursPerDayTag = plant["Hours"], OperatingDaysPerYearTag = plant["Days"], UtilizationTag = plant["Item"] }.Init(output);
-                    return plant;
-                default:
-                    plant = new Plant("OEE=0.8", "Util=0.5", "Old=", "Calc=", "Item=");
-                    new LeanTools.TEEP.iTEEP { Driver = plant.Driver, OEE = "OEE", Utilization = "Util", TEEP = "Old" };
-                    new TEEP.iTEEP { Driver = plant.Driver, OEE = "OEE", Utilization = "Util", TEEP = "Calc" };
-                    plant.Start();
-                    new TEEP.TEEPItem { OEETag = plant["OEE"], UtilizationTag = plant["Util"], TEEPTag = plant["Item"] }.Init(output);
-                    return plant;
             }
         }
 

@@ -12,129 +12,28 @@ using Xunit;
 namespace QUADANIX.iLEANTools.Tests
 {
     /// <summary>
-    /// One test a job of JOBS.md, each through its classes joined as a host's form joins them.
+    /// One test a job of JOBS.md, each through its classes joined as a host's form joins them
+    /// (jobs 1 to 7: the old component writing Old, the calculation Calc, the item Item).
     /// </summary>
     public class JobTests
     {
-        [Fact]
-        public void Job01_Availability()
+        [Theory]
+        [InlineData("Availability", "Op=240", "0.5", "0.5", "0.5")]
+        [InlineData("Performance", "Rate=15", "0.5", "50.0", "0.5")]
+        [InlineData("Performance2", "Actual=60", "", "50.0", "0.5")]
+        [InlineData("Quality", "Good=50", "0.5", "50.0", "0.5")]
+        [InlineData("OEE", "A=0.5", "0.2", "0.2", "0.2")]
+        [InlineData("Utilization", "Hours=24;Days=365", "1", "100.0", "1")]
+        [InlineData("TEEP", "OEE=0.25", "0.125", "12.5", "0.125")]
+        public void Jobs01To07_LeanFigure(string family, string writes, string old, string calculation, string item)
         {
-            using (var plant = new Plant("Op=420", "Planned=480", "Old=0", "Calc=0", "Item=0"))
+            using (var plant = Plant.Family(family))
             {
-                new Availability.iAvailability { Driver = plant.Driver, OperatingTime = "Op", PlannedProductionTime = "Planned", Availability = "Old" };
-                plant.Start();
-                var calculation = new Availability.AvailabilityCalculation(2000, v => v.ToString()) { OperatingTime = plant["Op"], PlannedProductionTime = plant["Planned"] };
-                calculation.SetActionInput(new[] { plant["Op"], plant["Planned"] });
-                calculation.SetActionResult(plant["Calc"]);
-                new Availability.AvailabilityItem { OperatingTimeTag = plant["Op"], PlannedProductionTimeTag = plant["Planned"], AvailabilityTag = plant["Item"] }.Init(v => v.ToString());
-
-                plant.Write("Op", "240");
+                foreach (var write in writes.Split(';').Select(w => w.Split('=')))
+                    plant.Write(write[0], write[1]);
                 plant.Cycle();
 
-                Assert.Equal(new[] { "0.5", "0.5", "0.5" }, new[] { plant["Old"].Value, plant["Calc"].Value, plant["Item"].Value });
-            }
-        }
-
-        [Fact]
-        public void Job02_PerformanceFromRunRate()
-        {
-            using (var plant = new Plant("Pieces=450", "Time=60", "Rate=10", "Scaled=0", "Old=0", "Item=0"))
-            {
-                new Performance.iPerformance { Driver = plant.Driver, TotalPieces = "Pieces", OperatingTime = "Time", IdealRunRate = "Rate", Performance = "Scaled", Scale = 100, DecimalPlaces = 1 };
-                new LeanTools.Performance.iPerformance { Driver = plant.Driver, TotalPieces = "Pieces", OperatingTime = "Time", IdealRunRate = "Rate", Performance = "Old" };
-                plant.Start();
-                new Performance.PerformanceItem { TotalPiecesTag = plant["Pieces"], OperatingTimeTag = plant["Time"], IdealRunRateTag = plant["Rate"], PerformanceTag = plant["Item"] }.Init(v => v.ToString());
-
-                plant.Write("Rate", "15");
-                plant.Cycle();
-
-                Assert.Equal(new[] { "50.0", "0.5", "0.5" }, new[] { plant["Scaled"].Value, plant["Old"].Value, plant["Item"].Value });
-            }
-        }
-
-        [Fact]
-        public void Job03_PerformanceFromQuantities()
-        {
-            using (var plant = new Plant("Actual=90", "Planned=120", "Scaled=0", "Item=0"))
-            {
-                new Performance.iPerformance2 { Driver = plant.Driver, ActualQuantity = "Actual", PlannedQuantity = "Planned", Performance = "Scaled", Scale = 100, DecimalPlaces = 1 };
-                plant.Start();
-                new Performance.Performance2Item { ActualQuantityTag = plant["Actual"], PlannedQuantityTag = plant["Planned"], PerformanceTag = plant["Item"] }.Init(v => v.ToString());
-
-                plant.Write("Actual", "60");
-                plant.Cycle();
-
-                Assert.Equal(new[] { "50.0", "0.5" }, new[] { plant["Scaled"].Value, plant["Item"].Value });
-            }
-        }
-
-        [Fact]
-        public void Job04_Quality()
-        {
-            using (var plant = new Plant("Good=95", "Total=100", "Scaled=0", "Old=0", "Item=0"))
-            {
-                new Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Scaled", Scale = 100, DecimalPlaces = 1 };
-                new LeanTools.Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Old" };
-                plant.Start();
-                new Quality.QualityItem { GoodPiecesTag = plant["Good"], TotalPiecesTag = plant["Total"], QualityTag = plant["Item"] }.Init(v => v.ToString());
-
-                plant.Write("Good", "50");
-                plant.Cycle();
-
-                Assert.Equal(new[] { "50.0", "0.5", "0.5" }, new[] { plant["Scaled"].Value, plant["Old"].Value, plant["Item"].Value });
-            }
-        }
-
-        [Fact]
-        public void Job05_OEE()
-        {
-            using (var plant = new Plant("A=0.5", "P=0.5", "Q=1", "Old=0", "Calc=0", "Item=0"))
-            {
-                new OEE.iOEE { Driver = plant.Driver, Availability = "A", Performance = "P", Quality = "Q", OEE = "Old" };
-                plant.Start();
-                var calculation = new OEE.OEECalculation(2000, v => v.ToString()) { Availability = plant["A"], Performance = plant["P"], Quality = plant["Q"] };
-                calculation.SetActionInput(new[] { plant["A"], plant["P"], plant["Q"] });
-                calculation.SetActionResult(plant["Calc"]);
-                new OEE.OEEItem { AvailabilityTag = plant["A"], PerformanceTag = plant["P"], QualityTag = plant["Q"], OEETag = plant["Item"] }.Init(v => v.ToString());
-
-                plant.Write("Q", "0.5");
-                plant.Cycle();
-
-                Assert.Equal(new[] { "0.125", "0.125", "0.125" }, new[] { plant["Old"].Value, plant["Calc"].Value, plant["Item"].Value });
-            }
-        }
-
-        [Fact]
-        public void Job06_Utilization()
-        {
-            using (var plant = new Plant("Hours=24", "Days=365", "Scaled=0", "Old=0", "Item=0"))
-            {
-                new Utilization.iUtilization { Driver = plant.Driver, OperatingHoursPerDay = "Hours", OperatingDaysPerYear = "Days", Utilization = "Scaled", Scale = 100, DecimalPlaces = 1 };
-                new LeanTools.Utilization.iUtilization { Driver = plant.Driver, OperatingHoursPerDay = "Hours", OperatingDaysPerYear = "Days", Utilization = "Old" };
-                plant.Start();
-                new Utilization.UtilizationItem { OperatingHoursPerDayTag = plant["Hours"], OperatingDaysPerYearTag = plant["Days"], UtilizationTag = plant["Item"] }.Init(v => v.ToString());
-
-                plant.Write("Hours", "12");
-                plant.Cycle();
-
-                Assert.Equal(new[] { "50.0", "0.5", "0.5" }, new[] { plant["Scaled"].Value, plant["Old"].Value, plant["Item"].Value });
-            }
-        }
-
-        [Fact]
-        public void Job07_TEEP()
-        {
-            using (var plant = new Plant("OEE=0.8", "Util=0.5", "Scaled=0", "Old=0", "Item=0"))
-            {
-                new TEEP.iTEEP { Driver = plant.Driver, OEE = "OEE", Utilization = "Util", TEEP = "Scaled", Scale = 100, DecimalPlaces = 1 };
-                new LeanTools.TEEP.iTEEP { Driver = plant.Driver, OEE = "OEE", Utilization = "Util", TEEP = "Old" };
-                plant.Start();
-                new TEEP.TEEPItem { OEETag = plant["OEE"], UtilizationTag = plant["Util"], TEEPTag = plant["Item"] }.Init(v => v.ToString());
-
-                plant.Write("OEE", "0.25");
-                plant.Cycle();
-
-                Assert.Equal(new[] { "12.5", "0.125", "0.125" }, new[] { plant["Scaled"].Value, plant["Old"].Value, plant["Item"].Value });
+                Assert.Equal(new[] { old, calculation, item }, new[] { plant["Old"].Value, plant["Calc"].Value, plant["Item"].Value });
             }
         }
 

@@ -44,6 +44,71 @@ namespace QUADANIX.iLEANTools.Tests
         public void Cycle(double fromNowMs = 0) => Driver.RunTaskCycle(DateTime.Now.AddMilliseconds(fromNowMs));
 
         public void Dispose() => Driver.Dispose();
+
+        /// <summary>
+        /// A family's old component, calculation (through its scaled component where there is one)
+        /// and item, writing Old, Calc and Item; the scaled ones with Scale 100 and DecimalPlaces 1.
+        /// </summary>
+        public static Plant Family(string family)
+        {
+            Func<double, string> output = v => v.ToString();
+            Plant plant;
+            switch (family)
+            {
+                case "Availability":
+                    plant = new Plant("Op=420", "Planned=480", "Old=", "Calc=", "Item=");
+                    new Availability.iAvailability { Driver = plant.Driver, OperatingTime = "Op", PlannedProductionTime = "Planned", Availability = "Old" };
+                    plant.Start();
+                    var availability = new Availability.AvailabilityCalculation(2000, output) { OperatingTime = plant["Op"], PlannedProductionTime = plant["Planned"] };
+                    availability.SetActionInput(new[] { plant["Op"], plant["Planned"] });
+                    availability.SetActionResult(plant["Calc"]);
+                    new Availability.AvailabilityItem { OperatingTimeTag = plant["Op"], PlannedProductionTimeTag = plant["Planned"], AvailabilityTag = plant["Item"] }.Init(output);
+                    return plant;
+                case "Performance":
+                    plant = new Plant("Pieces=450", "Time=60", "Rate=10", "Old=", "Calc=", "Item=");
+                    new LeanTools.Performance.iPerformance { Driver = plant.Driver, TotalPieces = "Pieces", OperatingTime = "Time", IdealRunRate = "Rate", Performance = "Old" };
+                    new Performance.iPerformance { Driver = plant.Driver, TotalPieces = "Pieces", OperatingTime = "Time", IdealRunRate = "Rate", Performance = "Calc", Scale = 100, DecimalPlaces = 1 };
+                    plant.Start();
+                    new Performance.PerformanceItem { TotalPiecesTag = plant["Pieces"], OperatingTimeTag = plant["Time"], IdealRunRateTag = plant["Rate"], PerformanceTag = plant["Item"] }.Init(output);
+                    return plant;
+                case "Performance2":
+                    plant = new Plant("Actual=90", "Planned=120", "Old=", "Calc=", "Item=");
+                    new Performance.iPerformance2 { Driver = plant.Driver, ActualQuantity = "Actual", PlannedQuantity = "Planned", Performance = "Calc", Scale = 100, DecimalPlaces = 1 };
+                    plant.Start();
+                    new Performance.Performance2Item { ActualQuantityTag = plant["Actual"], PlannedQuantityTag = plant["Planned"], PerformanceTag = plant["Item"] }.Init(output);
+                    return plant;
+                case "Quality":
+                    plant = new Plant("Good=95", "Total=100", "Old=0", "Calc=0", "Item=0");
+                    new LeanTools.Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Old" };
+                    new Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Calc", Scale = 100, DecimalPlaces = 1 };
+                    plant.Start();
+                    new Quality.QualityItem { GoodPiecesTag = plant["Good"], TotalPiecesTag = plant["Total"], QualityTag = plant["Item"] }.Init(output);
+                    return plant;
+                case "OEE":
+                    plant = new Plant("A=0.9", "P=0.8", "Q=0.5", "Old=", "Calc=", "Item=");
+                    new OEE.iOEE { Driver = plant.Driver, Availability = "A", Performance = "P", Quality = "Q", OEE = "Old" };
+                    plant.Start();
+                    var oee = new OEE.OEECalculation(2000, output) { Availability = plant["A"], Performance = plant["P"], Quality = plant["Q"] };
+                    oee.SetActionInput(new[] { plant["A"], plant["P"], plant["Q"] });
+                    oee.SetActionResult(plant["Calc"]);
+                    new OEE.OEEItem { AvailabilityTag = plant["A"], PerformanceTag = plant["P"], QualityTag = plant["Q"], OEETag = plant["Item"] }.Init(output);
+                    return plant;
+                case "Utilization":
+                    plant = new Plant("Hours=16", "Days=250", "Old=", "Calc=", "Item=");
+                    new LeanTools.Utilization.iUtilization { Driver = plant.Driver, OperatingHoursPerDay = "Hours", OperatingDaysPerYear = "Days", Utilization = "Old" };
+                    new Utilization.iUtilization { Driver = plant.Driver, OperatingHoursPerDay = "Hours", OperatingDaysPerYear = "Days", Utilization = "Calc", Scale = 100, DecimalPlaces = 1 };
+                    plant.Start();
+                    new Utilization.UtilizationItem { OperatingHoursPerDayTag = plant["Hours"], OperatingDaysPerYearTag = plant["Days"], UtilizationTag = plant["Item"] }.Init(output);
+                    return plant;
+                default:
+                    plant = new Plant("OEE=0.8", "Util=0.5", "Old=", "Calc=", "Item=");
+                    new LeanTools.TEEP.iTEEP { Driver = plant.Driver, OEE = "OEE", Utilization = "Util", TEEP = "Old" };
+                    new TEEP.iTEEP { Driver = plant.Driver, OEE = "OEE", Utilization = "Util", TEEP = "Calc", Scale = 100, DecimalPlaces = 1 };
+                    plant.Start();
+                    new TEEP.TEEPItem { OEETag = plant["OEE"], UtilizationTag = plant["Util"], TEEPTag = plant["Item"] }.Init(output);
+                    return plant;
+            }
+        }
     }
 
     /// <summary>
