@@ -21,8 +21,7 @@ namespace QUADANIX.iLEANTools.Tests
                 plant.Start();
                 var items = CalculationItemFactory.Get(plant.Driver, Malformed).ToList();
                 var calculation = new AdderCalculation(2000, v => v.ToString()) { CalculationItems = items };
-                calculation.SetActionInput(items.Select(item => item.Data));
-                calculation.SetActionResult(plant["Calc"]);
+                plant.JoinToCalc(calculation, items.Select(item => item.Data));
                 plant.Cycle();
                 Assert.Equal(new[] { "10", "10" }, new[] { plant["Sum"].Value, plant["Calc"].Value });
 
@@ -59,8 +58,7 @@ namespace QUADANIX.iLEANTools.Tests
                 plant.Start();
                 var items = CalculationItemFactory.Get(plant.Driver, collection).ToList();
                 var calculation = new MultiplierCalculation(2000, v => v.ToString()) { CalculationItems = items };
-                calculation.SetActionInput(items.Select(item => item.Data));
-                calculation.SetActionResult(plant["Calc"]);
+                plant.JoinToCalc(calculation, items.Select(item => item.Data));
                 plant.Cycle();
                 Assert.Equal(new[] { "36", "18" }, new[] { plant["Product"].Value, plant["Calc"].Value });
 

@@ -56,8 +56,7 @@ namespace QUADANIX.iLEANTools.Tests
                 plant.Start();
                 var items = CalculationItemFactory.Get(plant.Driver, adder.Collection).ToList();
                 var calculation = new AdderCalculation(2000, v => v.ToString()) { CalculationItems = items };
-                calculation.SetActionInput(items.Select(item => item.Data));
-                calculation.SetActionResult(plant["Calc"]);
+                plant.JoinToCalc(calculation, items.Select(item => item.Data));
                 Assert.Equal("0", plant["Sum"].Value);
 
                 plant.Cycle();
@@ -82,8 +81,7 @@ namespace QUADANIX.iLEANTools.Tests
                 plant.Start();
                 var items = CalculationItemFactory.Get(plant.Driver, multiplier.Collection).ToList();
                 var calculation = new MultiplierCalculation(2000, v => v.ToString()) { CalculationItems = items };
-                calculation.SetActionInput(items.Select(item => item.Data));
-                calculation.SetActionResult(plant["Calc"]);
+                plant.JoinToCalc(calculation, items.Select(item => item.Data));
                 plant.Cycle();
 
                 Assert.Equal(new[] { "4.5", "2.25" }, new[] { plant["Product"].Value, plant["Calc"].Value });
@@ -98,8 +96,7 @@ namespace QUADANIX.iLEANTools.Tests
                 new iRounders { Driver = plant.Driver, Input = "X", Output = "Old", DecimalPalaces = 2 };
                 plant.Start();
                 var calculation = new RounderCalculation(2000, v => v.ToString("N3")) { Input = plant["X"] };
-                calculation.SetActionInput(new[] { plant["X"] });
-                calculation.SetActionResult(plant["Calc"]);
+                plant.JoinToCalc(calculation, new[] { plant["X"] });
 
                 plant.Write("X", "2.71828");
                 plant.Cycle();

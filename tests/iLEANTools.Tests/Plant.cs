@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing.Design;
 using System.Globalization;
 using System.Linq;
@@ -42,6 +43,15 @@ namespace QUADANIX.iLEANTools.Tests
         /// </summary>
         public void Cycle(double fromNowMs = 0) => Driver.RunTaskCycle(DateTime.Now.AddMilliseconds(fromNowMs));
 
+        /// <summary>
+        /// Joins a calculation as a scaled component does: to its inputs, with Calc as its result.
+        /// </summary>
+        public void JoinToCalc(Common.CalculationBase calculation, IEnumerable<ITag> inputs)
+        {
+            calculation.SetActionInput(inputs);
+            calculation.SetActionResult(this["Calc"]);
+        }
+
         public void Dispose() => Driver.Dispose();
 
         /// <summary>
@@ -59,8 +69,7 @@ namespace QUADANIX.iLEANTools.Tests
                     new Availability.iAvailability { Driver = plant.Driver, OperatingTime = "Op", PlannedProductionTime = "Planned", Availability = "Old" };
                     plant.Start();
                     var availability = new Availability.AvailabilityCalculation(2000, output) { OperatingTime = plant["Op"], PlannedProductionTime = plant["Planned"] };
-                    availability.SetActionInput(new[] { plant["Op"], plant["Planned"] });
-                    availability.SetActionResult(plant["Calc"]);
+                    plant.JoinToCalc(availability, new[] { plant["Op"], plant["Planned"] });
                     new Availability.AvailabilityItem { OperatingTimeTag = plant["Op"], PlannedProductionTimeTag = plant["Planned"], AvailabilityTag = plant["Item"] }.Init(output);
                     return plant;
                 case "Performance":
@@ -88,8 +97,7 @@ namespace QUADANIX.iLEANTools.Tests
                     new OEE.iOEE { Driver = plant.Driver, Availability = "A", Performance = "P", Quality = "Q", OEE = "Old" };
                     plant.Start();
                     var oee = new OEE.OEECalculation(2000, output) { Availability = plant["A"], Performance = plant["P"], Quality = plant["Q"] };
-                    oee.SetActionInput(new[] { plant["A"], plant["P"], plant["Q"] });
-                    oee.SetActionResult(plant["Calc"]);
+                    plant.JoinToCalc(oee, new[] { plant["A"], plant["P"], plant["Q"] });
                     new OEE.OEEItem { AvailabilityTag = plant["A"], PerformanceTag = plant["P"], QualityTag = plant["Q"], OEETag = plant["Item"] }.Init(output);
                     return plant;
                 case "Utilization":
