@@ -132,7 +132,7 @@ namespace QUADANIX.iLEANTools.Timer
 			try
 			{
 				tmrLean.Stop();
-				stopwatch.Start();
+				stopwatch.Restart();
 				foreach (TimerItem item in leanTimerItems)
 				{
 					item.Update(timeRate);

@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using QUADANIX.iLEANTools.Calculators;
 using QUADANIX.iLEANTools.Timer;
 using Xunit;
@@ -100,6 +102,26 @@ namespace QUADANIX.iLEANTools.Tests
                 item.Update(90);
 
                 Assert.Equal(expected, plant["Span"].Value);
+            }
+        }
+
+        [Fact]
+        public void TimerTakesOnlyThisPassOffTheNextWaitWhenItsWriteIsSlow()
+        {
+            using (var plant = new Plant("Run=1", "Secs=0"))
+            {
+                var timer = new iTimer { Driver = plant.Driver, TimeRate = 1, Collection = "|Run&1&Secs&Second" };
+                var elapsed = Stopwatch.StartNew();
+                plant.Start();
+                plant["Secs"].TagValueChanged += (sender, e) => Thread.Sleep(300);
+
+                Thread.Sleep(5000);
+                double counted = double.Parse(plant["Secs"].Value);
+                elapsed.Stop();
+                plant.Write("Run", "0");
+
+                Assert.True(counted <= elapsed.Elapsed.TotalSeconds + 1, $"{counted} s counted in {elapsed.Elapsed.TotalSeconds:0.0} s");
+                timer.Dispose();
             }
         }
 
