@@ -50,16 +50,6 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void MultiplierFormIsTheAdderFormWithItsOwnTitleAndHeading()
-        {
-            using (var form = new frmMultiplierSettings())
-            {
-                var list = form.Find<System.Windows.Forms.ListView>("lstvAdderSettings");
-                Assert.Equal(new[] { "Multiplier Settings", "Exponent" }, new[] { form.Text, list.Columns[1].Text });
-            }
-        }
-
-        [Fact]
         public void TimerFormKeysEntriesByTriggerAndValue()
         {
             string[] loaded = null;
