@@ -88,7 +88,7 @@ namespace QUADANIX.iLEANTools.Availability
 
             // The result tag may not be either input, so writing availability never lands on a tag
             // that triggers this calculation.
-            if (Availability.Trim() == OperatingTime.Trim() || Availability.Trim() == PlannedProductionTime.Trim())
+            if (Availability == null || OperatingTime == null || PlannedProductionTime == null || Availability.Trim() == OperatingTime.Trim() || Availability.Trim() == PlannedProductionTime.Trim())
             {
                 return;
             }

@@ -84,7 +84,7 @@ namespace QUADANIX.iLEANTools.Calculators
             // If the result tag's name appears anywhere in the settings text, nothing is wired, so
             // the output never feeds its own inputs; being a substring check, a name merely
             // contained in another tag's name also blocks setup.
-            if (Collection.Contains(Result))
+            if (Result == null || Collection.Contains(Result))
             {
                 return;
             }

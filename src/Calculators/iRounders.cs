@@ -84,7 +84,7 @@ namespace QUADANIX.iLEANTools.Calculators
 
             // Input and output naming the same tag is refused, so a result is never written to the
             // tag being listened to; the component then stays idle.
-            if (Input.Trim() == Output.Trim())
+            if (Input == null || Output == null || Input.Trim() == Output.Trim())
             {
                 return;
             }

@@ -80,9 +80,9 @@ namespace QUADANIX.iLEANTools.OEE
             QUADANIX.iLEANTools.License.LicenseManagement.Instance.Start();
 
             // Writing OEE into one of its own inputs would change that input tag, and each input
-            // change triggers another write, so such a configuration is rejected. Trim() throws if
-            // any of the four tag names is null.
-            if (OEE.Trim() == Availability.Trim() || OEE.Trim() == this.Performance.Trim() || OEE.Trim() == this.Quality.Trim()) return;
+            // change triggers another write, so such a configuration is rejected, as is one with
+            // any of the four tag names left unset (null).
+            if (OEE == null || Availability == null || this.Performance == null || this.Quality == null || OEE.Trim() == Availability.Trim() || OEE.Trim() == this.Performance.Trim() || OEE.Trim() == this.Quality.Trim()) return;
 
             tagAvailability = driver.GetTagByName(Availability);
             tagPerformance = driver.GetTagByName(this.Performance);

@@ -69,7 +69,7 @@ namespace QUADANIX.iLEANTools.Timer
 
 			// The same tag on both sides would make each write feed back into its own source, so
 			// that setup is skipped.
-			if (FromTag.Trim() == ToTag.Trim()) return;
+			if (FromTag == null || ToTag == null || FromTag.Trim() == ToTag.Trim()) return;
 
 			tagFrom = driver.GetTagByName(FromTag);
 			tagTo = driver.GetTagByName(ToTag);

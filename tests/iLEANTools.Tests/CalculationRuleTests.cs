@@ -97,5 +97,38 @@ namespace QUADANIX.iLEANTools.Tests
                 Assert.Equal(new[] { "240", "480", "0" }, new[] { plant["Op"].Value, plant["Planned"].Value, plant["Result"].Value });
             }
         }
+
+        [Theory]
+        [InlineData("Availability")]
+        [InlineData("Performance")]
+        [InlineData("Quality")]
+        [InlineData("OEE")]
+        [InlineData("Utilization")]
+        [InlineData("TEEP")]
+        [InlineData("TimeConverter")]
+        [InlineData("Multiplier")]
+        public void AComponentPlacedWithATagNameLeftUnsetStaysIdle(string component)
+        {
+            using (var plant = new Plant("A=2", "B=4", "Result=0"))
+            {
+                var driver = plant.Driver;
+                switch (component)
+                {
+                    case "Availability": new Availability.iAvailability { Driver = driver, OperatingTime = "A", Availability = "Result" }; break;
+                    case "Performance": new LeanTools.Performance.iPerformance { Driver = driver, TotalPieces = "A", OperatingTime = "B", Performance = "Result" }; break;
+                    case "Quality": new LeanTools.Quality.iQuality { Driver = driver, GoodPieces = "A", Quality = "Result" }; break;
+                    case "OEE": new OEE.iOEE { Driver = driver, Availability = "A", Performance = "B", OEE = "Result" }; break;
+                    case "Utilization": new LeanTools.Utilization.iUtilization { Driver = driver, OperatingDaysPerYear = "A", Utilization = "Result" }; break;
+                    case "TEEP": new LeanTools.TEEP.iTEEP { Driver = driver, OEE = "A", TEEP = "Result" }; break;
+                    case "TimeConverter": new Timer.iTimeConverter { Driver = driver, FromTag = "A" }; break;
+                    default: new Calculators.iMultiplier { Driver = driver, Collection = "|A&1" }; break;
+                }
+                plant.Start();
+                plant.Write("A", "3");
+                plant.Cycle();
+
+                Assert.Equal("0", plant["Result"].Value);
+            }
+        }
     }
 }

@@ -87,7 +87,7 @@ namespace LeanTools.Performance
 
             // The output must differ from all three inputs; otherwise each write would fire a
             // change event and recalculate again.
-            if (Performance.Trim() == TotalPieces.Trim() || Performance.Trim() == OperatingTime.Trim() || Performance.Trim() == IdealRunRate.Trim())
+            if (Performance == null || TotalPieces == null || OperatingTime == null || IdealRunRate == null || Performance.Trim() == TotalPieces.Trim() || Performance.Trim() == OperatingTime.Trim() || Performance.Trim() == IdealRunRate.Trim())
                 return;
 
             tagTotalPieces = driver.GetTagByName(TotalPieces);

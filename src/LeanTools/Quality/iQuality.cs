@@ -79,7 +79,7 @@ namespace LeanTools.Quality
 
             // Writing to a tag that is also an input would fire its change event and loop, so this
             // case is skipped.
-            if (Quality.Trim() == GoodPieces.Trim() || Quality.Trim() == TotalPieces.Trim())
+            if (Quality == null || GoodPieces == null || TotalPieces == null || Quality.Trim() == GoodPieces.Trim() || Quality.Trim() == TotalPieces.Trim())
                 return;
 
             tagGoodPieces = driver.GetTagByName(GoodPieces);

@@ -80,7 +80,7 @@ namespace LeanTools.TEEP
 
             // An output tag that shares a name with an input would retrigger itself on each write,
             // so that setup is refused.
-            if (TEEP.Trim() == OEE.Trim() || TEEP.Trim() == Utilization.Trim())
+            if (TEEP == null || OEE == null || Utilization == null || TEEP.Trim() == OEE.Trim() || TEEP.Trim() == Utilization.Trim())
                 return;
 
             tagOEE = driver.GetTagByName(OEE);

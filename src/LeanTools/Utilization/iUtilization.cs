@@ -80,8 +80,8 @@ namespace LeanTools.Utilization
             LicenseManagement.Instance.Start();
 
             // Refuses to run when the output tag is also an input, since writing it would raise
-            // its own change event and recalculate endlessly. A null tag name throws here.
-            if (Utilization.Trim() == OperatingDaysPerYear.Trim() || Utilization.Trim() == OperatingHoursPerDay.Trim())
+            // its own change event and recalculate endlessly, or when a tag name is left unset.
+            if (Utilization == null || OperatingDaysPerYear == null || OperatingHoursPerDay == null || Utilization.Trim() == OperatingDaysPerYear.Trim() || Utilization.Trim() == OperatingHoursPerDay.Trim())
                 return;
 
             tagOperatingDaysPerYear = driver.GetTagByName(OperatingDaysPerYear);
