@@ -24,11 +24,8 @@ namespace QUADANIX.iLEANTools.Quality
 
             double goodPieces;
             double totalPieces;
-            double quality;
 
-            // Quality must also parse even though it is not used in the result, so a non-numeric
-            // result tag blocks the update.
-            if (!double.TryParse(this.GoodPieces.Value, out goodPieces) || !double.TryParse(this.TotalPieces.Value, out totalPieces) || !double.TryParse(this.Quality.Value, out quality))
+            if (!double.TryParse(this.GoodPieces.Value, out goodPieces) || !double.TryParse(this.TotalPieces.Value, out totalPieces))
             {
                 return;
             }

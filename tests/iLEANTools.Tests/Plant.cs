@@ -86,7 +86,7 @@ namespace QUADANIX.iLEANTools.Tests
                     new Performance.Performance2Item { ActualQuantityTag = plant["Actual"], PlannedQuantityTag = plant["Planned"], PerformanceTag = plant["Item"] }.Init(output);
                     return plant;
                 case "Quality":
-                    plant = new Plant("Good=95", "Total=100", "Old=0", "Calc=0", "Item=0");
+                    plant = new Plant("Good=95", "Total=100", "Old=", "Calc=", "Item=");
                     new LeanTools.Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Old" };
                     new Quality.iQuality { Driver = plant.Driver, GoodPieces = "Good", TotalPieces = "Total", Quality = "Calc", Scale = 100, DecimalPlaces = 1 };
                     plant.Start();
