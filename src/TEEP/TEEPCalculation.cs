@@ -16,11 +16,11 @@ namespace QUADANIX.iLEANTools.TEEP
             : base(samplingTime, getOutput)
         {
         }
-        /// <summary>
-        /// Unlike the other calculations, this runs even when isActive is false.
-        /// </summary>
         protected override void Calculate()
         {
+            if (!isActive)
+                return;
+
             double oee;
             double utilization;
             if (!double.TryParse(this.OEE.Value, out oee) || !double.TryParse(this.Utilization.Value, out utilization))
