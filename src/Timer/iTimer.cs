@@ -142,9 +142,10 @@ namespace QUADANIX.iLEANTools.Timer
 				long ms = stopwatch.ElapsedMilliseconds;
 				// The time spent updating is taken off the next wait to keep the period steady,
 				// e.g. 1000 ms minus a 120 ms pass waits 880 ms; a pass that takes the whole
-				// interval or longer re-arms at once.
+				// interval or longer re-arms at once (1 ms, the shortest wait).
 				if (ms >= interval)
 				{
+					tmrLean.Interval = 1;
 					tmrLean.Start();
 				}
 				else
@@ -165,6 +166,8 @@ namespace QUADANIX.iLEANTools.Timer
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+				Driver = null;
+				tmrLean?.Dispose();
 			}
 			base.Dispose(disposing);
 		}
