@@ -140,6 +140,8 @@ namespace QUADANIX.iLEANTools.Chart
                     graphics.DrawString(itemText, font, Brushes.Black, bounds.X, bounds.Top);
                     // The swatch starts 110 pixels in so it sits to the right of the colour name.
                     graphics.FillRectangle(brush, bounds.X + 110, bounds.Y + 5, bounds.Width - 10, bounds.Height - 10);
+                    font.Dispose();
+                    brush.Dispose();
                 }
             }
             catch

@@ -436,6 +436,7 @@ namespace QUADANIX.iLEANTools.CircularProgress
                             // The shadow goes first, at alpha 100, so the solid text lands on top
                             // of it.
                             g.DrawString(Text, Font, backTextBrush, Convert.ToInt32((Width / 2 - stringSize.Width / 2)) + multiply, Convert.ToInt32((Height / 2 - stringSize.Height / 2)) + multiply);
+                            backTextBrush.Dispose();
                             // Centred on the control; Width / 2 is integer division, so odd sizes
                             // shift the text half a pixel.
                             g.DrawString(Text, Font, bt, Convert.ToInt32((Width / 2 - stringSize.Width / 2)), Convert.ToInt32((Height / 2 - stringSize.Height / 2)));
