@@ -17,8 +17,8 @@ namespace QUADANIX.iLEANTools.Timer
         public frmTimerSettings()
         {
             InitializeComponent();            
-            Load += FrmAdderSettings_Load;
-            lstvLeanTimerSettings.SelectedIndexChanged += LstvAdderSettings_SelectedIndexChanged;
+            Load += FrmTimerSettings_Load;
+            lstvLeanTimerSettings.SelectedIndexChanged += LstvLeanTimerSettings_SelectedIndexChanged;
             btnAddUpdate.Click += BtnAddUpdate_Click;
             btnRemove.Click += BtnRemove_Click;
             btnUp.Click += BtnUp_Click;
@@ -46,9 +46,9 @@ namespace QUADANIX.iLEANTools.Timer
             tooltip.SetToolTip(cbxTimeSpanType, "Time type.");
         }
         /// <summary>
-        /// LstvAdderSettings_SelectedIndexChanged
+        /// LstvLeanTimerSettings_SelectedIndexChanged
         /// </summary>
-        private void LstvAdderSettings_SelectedIndexChanged(object sender, EventArgs e)
+        private void LstvLeanTimerSettings_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (lstvLeanTimerSettings.SelectedItems.Count > 0)
             {
@@ -65,19 +65,19 @@ namespace QUADANIX.iLEANTools.Timer
         /// </summary>
         private void BtnAddUpdate_Click(object sender, EventArgs e)
         {
-            string name = cbxTriggerName.Text.Trim();
-            string maximum = txtTriggerValue.Text.Trim();
+            string triggerName = cbxTriggerName.Text.Trim();
+            string triggerValue = txtTriggerValue.Text.Trim();
 
-            string unit = cbxTimeSpanName.Text.Trim();
-            string threshold = cbxTimeSpanType.Text.Trim();
+            string timeSpanName = cbxTimeSpanName.Text.Trim();
+            string timeSpanType = cbxTimeSpanType.Text.Trim();
 
-            if (String.IsNullOrEmpty(name) || string.IsNullOrEmpty(maximum)
-                || string.IsNullOrEmpty(unit) || string.IsNullOrEmpty(threshold))
+            if (String.IsNullOrEmpty(triggerName) || string.IsNullOrEmpty(triggerValue)
+                || string.IsNullOrEmpty(timeSpanName) || string.IsNullOrEmpty(timeSpanType))
                 return;
 
             // Check special characters
-            if (name.Contains("|") || name.Contains("&") || maximum.Contains("|") || maximum.Contains("&")
-                || unit.Contains("|") || unit.Contains("&") || threshold.Contains("|") || threshold.Contains("&"))
+            if (triggerName.Contains("|") || triggerName.Contains("&") || triggerValue.Contains("|") || triggerValue.Contains("&")
+                || timeSpanName.Contains("|") || timeSpanName.Contains("&") || timeSpanType.Contains("|") || timeSpanType.Contains("&"))
                 return;
 
             foreach (ListViewItem item in lstvLeanTimerSettings.Items)
@@ -85,14 +85,14 @@ namespace QUADANIX.iLEANTools.Timer
                 // An entry is identified by its trigger tag plus trigger value. A matching pair
                 // only gets its time span tag and type replaced, so the list never holds two rows
                 // with the same pair.
-                if (item.SubItems[0].Text == name && item.SubItems[1].Text == maximum)
+                if (item.SubItems[0].Text == triggerName && item.SubItems[1].Text == triggerValue)
                 {
-                    item.SubItems[2].Text = unit;
-                    item.SubItems[3].Text = threshold;
+                    item.SubItems[2].Text = timeSpanName;
+                    item.SubItems[3].Text = timeSpanType;
                     return;
                 }
             }
-            lstvLeanTimerSettings.Items.Add(new ListViewItem(new string[] {name, maximum, unit, threshold }));
+            lstvLeanTimerSettings.Items.Add(new ListViewItem(new string[] {triggerName, triggerValue, timeSpanName, timeSpanType }));
         }
         /// <summary>
         /// BtnRemove
@@ -114,15 +114,15 @@ namespace QUADANIX.iLEANTools.Timer
         {
             if (lstvLeanTimerSettings.SelectedItems.Count > 0)
             {
-                ListViewItem lSelectedItem = lstvLeanTimerSettings.SelectedItems[0];
+                ListViewItem selectedItem = lstvLeanTimerSettings.SelectedItems[0];
 
-                int lID = lSelectedItem.Index;
+                int index = selectedItem.Index;
 
                 // The first row cannot move further up.
-                if (lID > 0)
+                if (index > 0)
                 {
-                    lstvLeanTimerSettings.Items.RemoveAt(lID);
-                    lstvLeanTimerSettings.Items.Insert(lID - 1, lSelectedItem);
+                    lstvLeanTimerSettings.Items.RemoveAt(index);
+                    lstvLeanTimerSettings.Items.Insert(index - 1, selectedItem);
                 }
             }
         }
@@ -133,14 +133,14 @@ namespace QUADANIX.iLEANTools.Timer
         {
             if (lstvLeanTimerSettings.SelectedItems.Count > 0)
             {
-                ListViewItem lSelectedItem = lstvLeanTimerSettings.SelectedItems[0];
+                ListViewItem selectedItem = lstvLeanTimerSettings.SelectedItems[0];
 
-                int lID = lSelectedItem.Index;
+                int index = selectedItem.Index;
                 // The last row cannot move further down.
-                if (lID < lstvLeanTimerSettings.Items.Count - 1)
+                if (index < lstvLeanTimerSettings.Items.Count - 1)
                 {
-                    lstvLeanTimerSettings.Items.RemoveAt(lID);
-                    lstvLeanTimerSettings.Items.Insert(lID + 1, lSelectedItem);
+                    lstvLeanTimerSettings.Items.RemoveAt(index);
+                    lstvLeanTimerSettings.Items.Insert(index + 1, selectedItem);
                 }
             }
         }
@@ -177,9 +177,9 @@ namespace QUADANIX.iLEANTools.Timer
             Hide();
         }
         /// <summary>
-        /// FrmAdderSettings_Load
+        /// FrmTimerSettings_Load
         /// </summary>
-        private void FrmAdderSettings_Load(object sender, EventArgs e)
+        private void FrmTimerSettings_Load(object sender, EventArgs e)
         {
             cbxTriggerName.Items.Clear();
             cbxTimeSpanName.Items.Clear();
@@ -207,12 +207,12 @@ namespace QUADANIX.iLEANTools.Timer
                 return;
 
             string[] settings = DataSerialization.Split('|');
-            int max = settings.Length;
+            int count = settings.Length;
 
-            if (max == 0)
+            if (count == 0)
                 return;
 
-            for (int i = 0; i < max; i++)
+            for (int i = 0; i < count; i++)
             {
                 string[] data = settings[i].Split('&');
                 // The leading '|' makes the first split piece empty, so it has one field and is
