@@ -24,7 +24,7 @@ namespace QUADANIX.iLEANTools.Chart
         {
             InitializeComponent();
 
-            Load += new EventHandler(FrmBarChartSettings_Load);
+            Load += new EventHandler(FrmLeanChartSettings_Load);
             lstvBarChart.SelectedIndexChanged += new EventHandler(LstvBarChart_SelectedIndexChanged);
             btnAddUpdate.Click += new EventHandler(BtnAddUpdate_Click);
             btnRemove.Click += new EventHandler(BtnRemove_Click);
@@ -60,7 +60,7 @@ namespace QUADANIX.iLEANTools.Chart
 
         #region Methods
 
-        private void FrmBarChartSettings_Load(object sender, EventArgs e)
+        private void FrmLeanChartSettings_Load(object sender, EventArgs e)
         {
             cbxSelectedName.Items.Clear();
 
@@ -77,9 +77,9 @@ namespace QUADANIX.iLEANTools.Chart
 
             // Color's public static properties are its named colours. Their names are listed so
             // Color_DrawItem can turn them back into colours with Color.FromName.
-            PropertyInfo[] _PropertyInfos = typeof(Color).GetProperties(BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.Static);
+            PropertyInfo[] colorProperties = typeof(Color).GetProperties(BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.Static);
 
-            foreach (var info in _PropertyInfos)
+            foreach (var info in colorProperties)
             {
                 cbxLineColor.Items.Add(info.Name);
                 cbxLineColor.Text = "White";
@@ -111,14 +111,14 @@ namespace QUADANIX.iLEANTools.Chart
 
             for (int i = 0; i < dataLength; i++)
             {
-                var temp = data[i].Split('&');
+                var fields = data[i].Split('&');
 
                 // Pieces without exactly five '&'-separated fields are skipped, such as the empty
                 // piece before the leading '|'. Each kept piece fills columns 0 to 4 in the order
                 // BtnOK_Click writes them.
-                if (temp.Length == 5)
+                if (fields.Length == 5)
                 {
-                    lstvBarChart.Items.Add(new ListViewItem(temp));
+                    lstvBarChart.Items.Add(new ListViewItem(fields));
                 }
             }
         }
@@ -264,10 +264,8 @@ namespace QUADANIX.iLEANTools.Chart
                 // "|T1&A1&Blue&White&1|T2&A2&Red&Black&2". Splitting this on '|' yields an empty
                 // first element, which has one field and is skipped by the five-field check on
                 // load.
-                var temp = string.Format("|{0}&{1}&{2}&{3}&{4}", item.SubItems[0].Text, item.SubItems[1].Text,
+                DataSerialization += string.Format("|{0}&{1}&{2}&{3}&{4}", item.SubItems[0].Text, item.SubItems[1].Text,
                     item.SubItems[2].Text, item.SubItems[3].Text, item.SubItems[4].Text);
-
-                DataSerialization += temp;
             }
 
             IsCanceled = false;

@@ -41,7 +41,7 @@ namespace QUADANIX.iLEANTools.Chart
             set
             {
                 titleSettings = value;
-                SetTittleSettings();
+                SetTitleSettings();
             }
         }
         private AreaSettings areaSettings = new AreaSettings();
@@ -117,14 +117,14 @@ namespace QUADANIX.iLEANTools.Chart
         {
             // Handlers are attached only to the settings instances created here. A settings object
             // assigned later through a property setter is applied once by that setter.
-            titleSettings.PropertyChanged += () => SetTittleSettings();
+            titleSettings.PropertyChanged += () => SetTitleSettings();
             areaSettings.PropertyChanged += () => SetAreaSettings();
             labelSettings.PropertyChanged += () => SetLabelSettings();
             axisXSettings.PropertyChanged += () => SetAxisXSettings();
             axisYSettings.PropertyChanged += () => SetAxisYSettings();
         }
 
-        private void SetTittleSettings()
+        private void SetTitleSettings()
         {
             Legends.Clear();
             // A title is created when none exists, in any usage mode. Areas and series are only
@@ -293,7 +293,7 @@ namespace QUADANIX.iLEANTools.Chart
         }
     }
 
-    //Preperty editor for setting.
+    // Property editor for Collection.
     public class BarChartSettingsEditor : QUADANIX.ToolExtensions.PropertyEditor.PropertyEditorBase
     {
         private frmLeanChartSettings control;

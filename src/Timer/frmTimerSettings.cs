@@ -156,11 +156,9 @@ namespace QUADANIX.iLEANTools.Timer
                 // Each entry is written as a leading '|' followed by four fields joined by '&', so
                 // two rows give "|A&1&B&Sec|C&0&D&Min". Load splits on the same two characters, so
                 // the field order here must match the column order read there.
-                string displayData =
+                DataSerialization +=
                     string.Format("|{0}&{1}&{2}&{3}", item.SubItems[0].Text, item.SubItems[1].Text,
                     item.SubItems[2].Text, item.SubItems[3].Text);
-
-                DataSerialization += displayData;
             }
 
             // Hide leaves the form undisposed, so IsCanceled and DataSerialization can still be
