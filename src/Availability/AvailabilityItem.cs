@@ -22,13 +22,13 @@ namespace QUADANIX.iLEANTools.Availability
         public void Update(Func<double, string> getOutput)
         {
             if (IsNotValid()) return;
-            double tim, ppt;
+            double operatingTime, plannedProductionTime;
             // If either value fails to parse, the update is skipped without writing anything.
-            if (!Double.TryParse(OperatingTimeTag.Value, out tim) || !Double.TryParse(PlannedProductionTimeTag.Value, out ppt)) return;
+            if (!Double.TryParse(OperatingTimeTag.Value, out operatingTime) || !Double.TryParse(PlannedProductionTimeTag.Value, out plannedProductionTime)) return;
             // A planned time of zero would divide by zero, so the previous output is kept.
-            if (ppt == 0) return;
+            if (plannedProductionTime == 0) return;
             // Example: 420 operating out of 480 planned gives 0.875. Results are not capped at 1.
-            var availability = tim / ppt;
+            var availability = operatingTime / plannedProductionTime;
             AvailabilityTag.ASynWrite(getOutput(availability < 0 ? 0 : availability));
         }
 

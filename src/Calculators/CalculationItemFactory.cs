@@ -11,12 +11,12 @@ namespace QUADANIX.iLEANTools.Calculators
         /// The format is items separated by '|', each as "tagName&amp;scale". Malformed entries or
         /// entries naming unknown tags are skipped.
         /// </summary>
-        public static IEnumerable<CalculationItem> Get(iDriver driver, string collecion)
+        public static IEnumerable<CalculationItem> Get(iDriver driver, string collection)
         {
-            if (string.IsNullOrWhiteSpace(collecion))
+            if (string.IsNullOrWhiteSpace(collection))
                 yield break;
 
-            var dataSerialization = collecion.Split('|');
+            var dataSerialization = collection.Split('|');
             var countItems = dataSerialization.Length;
             if (countItems == 0)
                 yield break;

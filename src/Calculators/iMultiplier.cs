@@ -130,7 +130,7 @@ namespace QUADANIX.iLEANTools.Calculators
         {
             // Scale is the base factor the product starts from; with no valid items the output is
             // Scale itself.
-            double tmpValue = Scale;
+            double product = Scale;
             try
             {
                 foreach (var item in calculatorItems)
@@ -144,10 +144,10 @@ namespace QUADANIX.iLEANTools.Calculators
 
                     // Each reading is raised to its own exponent, e.g. Scale 2, readings 3
                     // (exponent 2) and 4 (exponent 0.5) give 2 × 9 × 2 = 36.
-                    tmpValue *= Math.Pow(itemValue, item.Scale);
+                    product *= Math.Pow(itemValue, item.Scale);
                 }
 
-                tagResult.ASynWrite(tmpValue.ToString());
+                tagResult.ASynWrite(product.ToString());
             }
             catch (Exception)
             {

@@ -90,7 +90,7 @@ namespace QUADANIX.iLEANTools.Calculators
             }
 
             tagInput = driver.GetTagByName(Input);
-            tagOutput = driver.GetTagByName(Output); ;
+            tagOutput = driver.GetTagByName(Output);
 
             // Unknown tag names leave the component idle without an error.
             if (tagInput == null || tagOutput == null)

@@ -304,9 +304,9 @@ namespace QUADANIX.iLEANTools.CircularProgress
             // Non-numeric tag values are ignored and the gauge keeps its last value.
             tag.TagValueChanged += (sender, e) =>
             {
-                if (double.TryParse(tag.Value, out double valueParse))
+                if (double.TryParse(tag.Value, out double newValue))
                 {
-                    this.SynchronizedInvokeAction(() => Value = valueParse);
+                    this.SynchronizedInvokeAction(() => Value = newValue);
                 }
             };
 
@@ -381,9 +381,9 @@ namespace QUADANIX.iLEANTools.CircularProgress
                     }
 
                     //-- Draw Inner Circle 
-                    using (LinearGradientBrush lineraBrush = new LinearGradientBrush(ClientRectangle, innerInitialColor, innerFinalColor, GradientMode))
+                    using (LinearGradientBrush gradientBrush = new LinearGradientBrush(ClientRectangle, innerInitialColor, innerFinalColor, GradientMode))
                     {
-                        using (Pen lineGradientPen = new Pen(lineraBrush, InnerWidth))
+                        using (Pen lineGradientPen = new Pen(gradientBrush, InnerWidth))
                         {
                             // Flat caps make the arc end exactly at its start and sweep angles
                             // instead of extending past them.
@@ -425,21 +425,21 @@ namespace QUADANIX.iLEANTools.CircularProgress
                     // Empty text skips measuring and drawing altogether.
                     if (Text != string.Empty)
                     {
-                        using (SolidBrush bt = new SolidBrush(ForeColor))
+                        using (SolidBrush textBrush = new SolidBrush(ForeColor))
                         {
                             // Pixel offset of the faint copy drawn behind the text as a shadow.
-                            int multiply = 2;
+                            int shadowOffset = 2;
 
                             SizeF stringSize = g.MeasureString(Text, Font);
 
                             SolidBrush backTextBrush = new SolidBrush(Color.FromArgb(100, ForeColor));
                             // The shadow goes first, at alpha 100, so the solid text lands on top
                             // of it.
-                            g.DrawString(Text, Font, backTextBrush, Convert.ToInt32((Width / 2 - stringSize.Width / 2)) + multiply, Convert.ToInt32((Height / 2 - stringSize.Height / 2)) + multiply);
+                            g.DrawString(Text, Font, backTextBrush, Convert.ToInt32((Width / 2 - stringSize.Width / 2)) + shadowOffset, Convert.ToInt32((Height / 2 - stringSize.Height / 2)) + shadowOffset);
                             backTextBrush.Dispose();
                             // Centred on the control; Width / 2 is integer division, so odd sizes
                             // shift the text half a pixel.
-                            g.DrawString(Text, Font, bt, Convert.ToInt32((Width / 2 - stringSize.Width / 2)), Convert.ToInt32((Height / 2 - stringSize.Height / 2)));
+                            g.DrawString(Text, Font, textBrush, Convert.ToInt32((Width / 2 - stringSize.Width / 2)), Convert.ToInt32((Height / 2 - stringSize.Height / 2)));
                         }
                     }
 

@@ -7,14 +7,14 @@ namespace QUADANIX.iLEANTools.DataConverter
 
     public static class DataConverterItemFactory
     {
-        public static IEnumerable<ConvertItem> Get(iDriver driver, string collecion)
+        public static IEnumerable<ConvertItem> Get(iDriver driver, string collection)
         {
-            if (string.IsNullOrWhiteSpace(collecion))
+            if (string.IsNullOrWhiteSpace(collection))
                 yield break;
 
             // The format is items separated by '|', each as
             // "triggerTag&triggerValue&targetTag&targetValue".
-            var dataSerialization = collecion.Split('|');
+            var dataSerialization = collection.Split('|');
             var countItems = dataSerialization.Length;
             if (countItems == 0)
                 yield break;

@@ -26,12 +26,12 @@ namespace QUADANIX.iLEANTools.OEE
         public void Update(Func<double, string> getOutput)
         {
             if (IsNotValid()) return;
-            double ava, per, qua;
-            if (!Double.TryParse(AvailabilityTag.Value, out ava) || !Double.TryParse(PerformanceTag.Value, out per) ||
-                !Double.TryParse(QualityTag.Value, out qua)) return;
+            double availability, performance, quality;
+            if (!Double.TryParse(AvailabilityTag.Value, out availability) || !Double.TryParse(PerformanceTag.Value, out performance) ||
+                !Double.TryParse(QualityTag.Value, out quality)) return;
             // No division happens here, so there is no zero guard. Example: 0.9 × 0.9 × 0.95 ≈
             // 0.77. A negative product is written as 0.
-            var oee = ava * per * qua;
+            var oee = availability * performance * quality;
             OEETag.ASynWrite(getOutput(oee < 0 ? 0 : oee));
         }
 

@@ -21,14 +21,14 @@ namespace QUADANIX.iLEANTools.Performance
         public void Update(Func<double, string> getOutput)
         {
             if (IsNotValid()) return;
-            double ac, pl;
+            double actualQuantity, plannedQuantity;
             // Double.TryParse uses the current culture, so an unparsable input silently skips the
             // update.
-            if (!Double.TryParse(ActualQuantityTag.Value, out ac) || !Double.TryParse(PlannedQuantityTag.Value, out pl)) return;
+            if (!Double.TryParse(ActualQuantityTag.Value, out actualQuantity) || !Double.TryParse(PlannedQuantityTag.Value, out plannedQuantity)) return;
             // A planned quantity of zero leaves the output unwritten rather than dividing by zero.
-            if (pl == 0) return;
+            if (plannedQuantity == 0) return;
             // Example: 450 actual against 500 planned gives 0.9.
-            var performance = ac / pl;
+            var performance = actualQuantity / plannedQuantity;
             PerformanceTag.ASynWrite(getOutput(performance < 0 ? 0 : performance));
         }
 

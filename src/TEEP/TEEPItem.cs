@@ -25,12 +25,12 @@ namespace QUADANIX.iLEANTools.TEEP
         public void Update(Func<double, string> getOutput)
         {
             if (IsNotValid()) return;
-            double oee, util;
-            if (!Double.TryParse(OEETag.Value, out oee) || !Double.TryParse(UtilizationTag.Value, out util)) return;
+            double oee, utilization;
+            if (!Double.TryParse(OEETag.Value, out oee) || !Double.TryParse(UtilizationTag.Value, out utilization)) return;
 
             // Example: OEE 0.8 and utilization 0.5 give 0.4. Negative results are written as 0,
             // but values above 1 are not capped.
-            var teep = oee * util;
+            var teep = oee * utilization;
             TEEPTag.ASynWrite(getOutput(teep < 0 ? 0 : teep));
         }
 

@@ -95,8 +95,8 @@ namespace QUADANIX.iLEANTools.Timer
 
 			// Rounding is applied after the change of unit, e.g. 90 minutes at 1 decimal becomes
 			// 1.5 hours.
-			double convertValue = System.Math.Round(converterFrom.Convert(value, converterTo), DecimalPalaces);
-			tagTo.ASynWrite(convertValue.ToString());
+			double convertedValue = System.Math.Round(converterFrom.Convert(value, converterTo), DecimalPalaces);
+			tagTo.ASynWrite(convertedValue.ToString());
 		}
 
 		protected override void Dispose(bool disposing)

@@ -80,25 +80,25 @@ namespace QUADANIX.iLEANTools.Timer
 
 			if (string.IsNullOrEmpty(Collection)) return;
 
-			string[] strLeans = Collection.Split('|');
-			int length = strLeans.Length;
+			string[] entries = Collection.Split('|');
+			int length = entries.Length;
 			if (length == 0) return;
 
 			leanTimerItems = new List<TimerItem>();
 			for (int i = 0; i < length; i++)
 			{
-				string[] strParams = strLeans[i].Split('&');
+				string[] fields = entries[i].Split('&');
 				// Entries without exactly four fields are skipped instead of failing the whole
 				// list.
-				if (strParams.Length != 4) continue;
+				if (fields.Length != 4) continue;
 
-				ITag triggerTag = driver.GetTagByName(strParams[0]);
-				string triggerValue = strParams[1];
-				ITag timespanTag = driver.GetTagByName(strParams[2]);
-				bool isEnable = Enum.TryParse(strParams[3], out TimeType timeType);
+				ITag triggerTag = driver.GetTagByName(fields[0]);
+				string triggerValue = fields[1];
+				ITag timespanTag = driver.GetTagByName(fields[2]);
+				bool isTimeType = Enum.TryParse(fields[3], out TimeType timeType);
 
 				if (triggerTag == null || timespanTag == null) continue;
-				if (!isEnable) continue;
+				if (!isTimeType) continue;
 
 				// The count resumes from the tag's current value; if that value does not parse, it
 				// starts from 0.
@@ -150,7 +150,7 @@ namespace QUADANIX.iLEANTools.Timer
 				}
 				else
 				{
-					tmrLean.Interval = (double)(interval - ms);
+					tmrLean.Interval = interval - ms;
 					tmrLean.Start();
 				}
 			}
@@ -180,13 +180,13 @@ namespace QUADANIX.iLEANTools.Timer
 
 	public class TimerItem
 	{
-		private readonly TimerItemParamerter paramerter;
+		private readonly TimerItemParamerter parameter;
 		private readonly TimeConverterBase fromConverter;
 		private double currentTime;
 
-		public TimerItem(TimerItemParamerter paramerter, double currentTime = 0)
+		public TimerItem(TimerItemParamerter parameter, double currentTime = 0)
 		{
-			this.paramerter = paramerter;
+			this.parameter = parameter;
 			this.currentTime = currentTime;
 			fromConverter = TimeConverterFactory.GetTimeConverter(TimeType.Second);
 		}
@@ -194,11 +194,11 @@ namespace QUADANIX.iLEANTools.Timer
 		public void Update(double seconds = 1)
 		{
 			// Time is added only while the trigger tag's text equals the set value exactly.
-			if (paramerter.TriggerTag.Value != paramerter.TriggerValue) return;
+			if (parameter.TriggerTag.Value != parameter.TriggerValue) return;
 			// The rate in seconds is turned into the item's unit, e.g. 1 s becomes 1/60 for
 			// minutes.
-			currentTime += fromConverter.Convert(seconds, paramerter.Converter);
-			paramerter.TimeSpanTag.ASynWrite(currentTime.ToString());
+			currentTime += fromConverter.Convert(seconds, parameter.Converter);
+			parameter.TimeSpanTag.ASynWrite(currentTime.ToString());
 		}
 	}
 
