@@ -12,10 +12,10 @@ using Xunit;
 namespace QUADANIX.iLEANTools.Tests
 {
     /// <summary>
-    /// One test a job of JOBS.md, each through its classes joined as a host's form joins them
-    /// (jobs 1 to 7: the old component writing Old, the calculation Calc, the item Item).
+    /// One test a use of the library, each through its classes joined as a host's form joins them
+    /// (the lean figures: the old component writing Old, the calculation Calc, the item Item).
     /// </summary>
-    public class JobTests
+    public class UsageTests
     {
         [Theory]
         [InlineData("Availability", "Op=240", "0.5", "0.5", "0.5")]
@@ -25,7 +25,7 @@ namespace QUADANIX.iLEANTools.Tests
         [InlineData("OEE", "A=0.5", "0.2", "0.2", "0.2")]
         [InlineData("Utilization", "Hours=24;Days=365", "1", "100.0", "1")]
         [InlineData("TEEP", "OEE=0.25", "0.125", "12.5", "0.125")]
-        public void Jobs01To07_LeanFigure(string family, string writes, string old, string calculation, string item)
+        public void LeanFigure(string family, string writes, string old, string calculation, string item)
         {
             using (var plant = Plant.Family(family))
             {
@@ -38,7 +38,7 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void Job08_WeightedSumWithItsCollectionEditor()
+        public void WeightedSumWithItsCollectionEditor()
         {
             using (var plant = new Plant("A=2", "B=5", "Sum=0", "Calc=0"))
             {
@@ -66,7 +66,7 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void Job09_ProductWithItsCollectionEditor()
+        public void ProductWithItsCollectionEditor()
         {
             using (var plant = new Plant("A=3", "B=4", "Product=0", "Calc=0"))
             {
@@ -89,7 +89,7 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void Job10_Rounding()
+        public void Rounding()
         {
             using (var plant = new Plant("X=3.14159", "Old=0", "Calc=0"))
             {
@@ -106,7 +106,7 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void Job11_TimeConversion()
+        public void TimeConversion()
         {
             using (var plant = new Plant("Minutes=90", "Hours=0"))
             {
@@ -121,7 +121,7 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void Job12_TimerCountsWhileTriggered()
+        public void TimerCountsWhileTriggered()
         {
             using (var plant = new Plant("Run=1", "Seconds=10"))
             {
@@ -148,7 +148,7 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void Job13_ChartPointsWithItsCollectionEditor()
+        public void ChartPointsWithItsCollectionEditor()
         {
             var chart = new iChart();
             var editor = TypeDescriptorEditor<BarChartSettingsEditor>(chart, nameof(iChart.Collection));
@@ -168,7 +168,7 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void Job14_GaugeFollowsItsTag()
+        public void GaugeFollowsItsTag()
         {
             using (var plant = new Plant("OEE=0.25"))
             using (var gauge = new iCircularProgress { Driver = plant.Driver, TagName = "OEE", Maximum = 1 })
@@ -183,7 +183,7 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void Job15_DataConverterWritesTargetOnTrigger()
+        public void DataConverterWritesTargetOnTrigger()
         {
             using (var plant = new Plant("Trigger=0", "Item=", "Calc="))
             {
@@ -204,7 +204,7 @@ namespace QUADANIX.iLEANTools.Tests
         }
 
         [Fact]
-        public void Job16_LicenceCheckStartedByAnOldComponent()
+        public void LicenceCheckStartedByAnOldComponent()
         {
             using (var plant = new Plant("X=1.25", "Y=0"))
             using (var settings = new LicenceSettings(serialKey: null, host: null, port: 0))
