@@ -26,7 +26,7 @@ namespace QUADANIX.iLEANTools.Chart
         /// <summary>
         /// The Font default is created per instance, so each settings object owns its own Font.
         /// </summary>
-        private Font font = new Font("Microsoft Sans Serif", 15.75F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        private Font font = new Font("Microsoft Sans Serif", 15.75F, FontStyle.Regular, GraphicsUnit.Point, 0);
         [Description("Font of chart title.")]
         public Font Font
         {

@@ -41,7 +41,7 @@ namespace QUADANIX.iLEANTools.Chart
         /// </summary>
         private void InitToolTip()
         {
-            ToolTip tt = new ToolTip()
+            ToolTip toolTip = new ToolTip()
             {
                 ToolTipTitle = "Help",
                 ToolTipIcon = ToolTipIcon.Info,
@@ -49,11 +49,11 @@ namespace QUADANIX.iLEANTools.Chart
                 AutoPopDelay = 10000,
                 InitialDelay = 1000,
             };
-            tt.SetToolTip(this.cbxSelectedName, "Select the tag name.");
-            tt.SetToolTip(this.txtSelectedAlias, "Enter the alias of tag.");
-            tt.SetToolTip(this.cbxFillColor, "Select the fill color of tag's chart");
-            tt.SetToolTip(this.cbxLineColor, "Select the line color of tag's chart");
-            tt.SetToolTip(this.cbxLineWidth, "Select the line width of tag's chart");
+            toolTip.SetToolTip(this.cbxSelectedName, "Select the tag name.");
+            toolTip.SetToolTip(this.txtSelectedAlias, "Enter the alias of tag.");
+            toolTip.SetToolTip(this.cbxFillColor, "Select the fill color of tag's chart");
+            toolTip.SetToolTip(this.cbxLineColor, "Select the line color of tag's chart");
+            toolTip.SetToolTip(this.cbxLineWidth, "Select the line width of tag's chart");
         }
 
         #endregion

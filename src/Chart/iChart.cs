@@ -231,21 +231,21 @@ namespace QUADANIX.iLEANTools.Chart
             var data = Deserialization();
             if (data == null) return;
             var dataPoints = Series[0].Points;
-            foreach (var c in data)
+            foreach (var point in data)
             {
-                var tag = driver.GetTagByName(c.TagName);
+                var tag = driver.GetTagByName(point.TagName);
                 // Index is declared inside the loop, so each tag's handler captures its own point
                 // index and not the last one assigned.
                 int index = 0;
                 this.SynchronizedInvokeAction(() =>
                 {
-                    index = dataPoints.AddXY(c.Alias, tag.Value);
+                    index = dataPoints.AddXY(point.Alias, tag.Value);
                     // #VALY is a chart keyword that is replaced by the point's Y value, so the
                     // tooltip shows the alias, the current value and the unit.
-                    dataPoints[index].ToolTip = c.Alias + " : #VALY " + labelSettings.Label;
-                    dataPoints[index].Color = c.FillColor;
-                    dataPoints[index].BorderColor = c.LineColor;
-                    dataPoints[index].BorderWidth = c.LineWidth;
+                    dataPoints[index].ToolTip = point.Alias + " : #VALY " + labelSettings.Label;
+                    dataPoints[index].Color = point.FillColor;
+                    dataPoints[index].BorderColor = point.LineColor;
+                    dataPoints[index].BorderWidth = point.LineWidth;
                 });
                 tag.TagValueChanged += new TagValueHandler((sender, e) =>
                 {
